@@ -7,9 +7,9 @@ public class SpikeControler : MonoBehaviour
     [SerializeField] float offset;
      float paddingX;
     float paddingY;
-    void Awake()
+    void Start()
     {
-        
+        StartCoroutine(MovePositionLimitCourunTime());
     }
 
     // Update is called once per frame

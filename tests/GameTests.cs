@@ -133,4 +133,13 @@ public class GameTests
         Assert.InRange(top.x, -8.789f, 8.789f);
         Assert.Equal(15f, top.y);
     }
+
+    [Fact]
+    public void SpikeIsKeptOnScreenVertically()
+    {
+        Assert.Equal(new Vector3(3, 2), SpikeCollider.transform.position);
+        SpikeCollider.transform.position = new Vector3(4, 20);
+        Frames(1);
+        Assert.Equal(new Vector3(4, 5), SpikeCollider.transform.position);
+    }
 }
