@@ -18,7 +18,7 @@ void State()
     var spike = SpikeCollider.transform.position;
     Console.WriteLine($"state={GameManager.GameState} score={Score.text} scale={F(Score.rectTransform.localScale.x)} "
         + $"continue={OnOff(ContinueCanvas)} count={CountDown.text} gameover={OnOff(GameOverCanvas)} total={Total.text} "
-        + $"banner={(Advertisement.Banner.shown ? "shown" : "hidden")} spike={F(spike.x)},{F(spike.y)}");
+        + $"banner={(Advertisement.Banner.shown ? Advertisement.Banner.position.ToString() : "hidden")} spike={F(spike.x)},{F(spike.y)}");
 }
 
 SceneManager.Register("GamePlayer", Build);

@@ -12,14 +12,19 @@ public class ShowBannerAds : MonoBehaviour
    
 	void Start()
     {
-		
+		StartCoroutine(TryShowBanner());
 	}
     void Update(){
         ShowBanner();
     }
 	void ShowBanner()
 	{
+		Advertisement.Banner.SetPosition(_bannerPosition);
+		Advertisement.Banner.Show();
+	}
 
+	void OnDisable(){
+		HideBannerAd();
 	}
 
 	void HideBannerAd(){

@@ -10,6 +10,10 @@ namespace UnityEngine.Advertisements
         {
             /// <summary>Stand-in only: whether a banner is shown.</summary>
             public static bool shown { get; private set; }
+            /// <summary>Stand-in only: where the banner is set to show.</summary>
+            public static BannerPosition position { get; private set; }
+            public static void SetPosition(BannerPosition bannerPosition) => position = bannerPosition;
+            public static void Show() => shown = true;
             public static void Hide(bool destroy = false) => shown = false;
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using Xunit;
 using static GamePlayerScene;
@@ -141,5 +142,16 @@ public class GameTests
         SpikeCollider.transform.position = new Vector3(4, 20);
         Frames(1);
         Assert.Equal(new Vector3(4, 5), SpikeCollider.transform.position);
+    }
+
+    [Fact]
+    public void BannerShowsAtItsPositionUntilItsSceneGoes()
+    {
+        Assert.True(Advertisement.Banner.shown);
+        Engine.Serialize(new GameObject("Ad").AddComponent<ShowBannerAds>(), "_bannerPosition", BannerPosition.TOP_LEFT);
+        Frames(1);
+        Assert.Equal((true, BannerPosition.TOP_LEFT), (Advertisement.Banner.shown, Advertisement.Banner.position));
+        GameOver.Load();
+        Assert.False(Advertisement.Banner.shown);
     }
 }
