@@ -21,8 +21,7 @@ public class ScoreManager : PersistenSingleton<ScoreManager>
     public void AddScore(int addScore)
     {
         currentSore+=addScore;
-        // Each call starts another coroutine; parallel ones share the same fields, so the count
-        // can rise more than one point per frame.
+        StopCoroutine("AddScoreCorutine");
         StartCoroutine("AddScoreCorutine");
     }
     /// <summary>
@@ -31,6 +30,7 @@ public class ScoreManager : PersistenSingleton<ScoreManager>
     public void  CurrentSore(int _currentSore) 
     {
         currentSore=_currentSore;
+        StopCoroutine("AddScoreCorutine");
         StartCoroutine("AddScoreCorutine");
 
     }

@@ -72,14 +72,16 @@ namespace UnityEngine
     {
         internal bool started;
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.Run(new Coroutine { owner = this, routine = routine });
-        public Coroutine StartCoroutine(string methodName) => Engine.Run(new Coroutine { owner = this, routine = (IEnumerator)Call(methodName) });
+        public Coroutine StartCoroutine(string methodName) => Engine.Run(new Coroutine { owner = this, routine = (IEnumerator)Call(methodName), name = methodName });
         public void StopCoroutine(Coroutine routine) => routine.done = true;
+        public void StopCoroutine(string methodName) => Engine.coroutines.FindAll(c => c.owner == this && c.name == methodName).ForEach(StopCoroutine);
     }
 
     public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string name;
         internal double wake;
         internal int frame;
         internal bool done;
@@ -96,7 +98,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new();
         internal static readonly List<GameObject> doomed = new();
-        static readonly List<Coroutine> coroutines = new();
+        internal static readonly List<Coroutine> coroutines = new();
         static double clock;
         static int frame;
 

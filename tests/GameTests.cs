@@ -73,13 +73,14 @@ public class GameTests
     {
         ScoreManager.Instance.AddScore(3);
         Assert.Equal(("1", 1.2f), Shown());
-        Frames(2);
-        Assert.Equal(("3", 1.2f), Shown());
+        ScoreManager.Instance.AddScore(3);
+        Frames(4);
+        Assert.Equal(("6", 1.2f), Shown());
         Frames(1);
-        Assert.Equal(("3", 1f), Shown());
+        Assert.Equal(("6", 1f), Shown());
         ScoreManager.Instance.CurrentSore(1);
         Frames(1);
-        Assert.Equal(("3", 1f), Shown());
+        Assert.Equal(("6", 1f), Shown());
     }
 
     [Fact]
