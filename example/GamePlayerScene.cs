@@ -1,8 +1,10 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Builds the "GamePlayer" scene in code, as its scene file would hold it.
+/// Builds the "GamePlayer" scene in code, as its scene file would hold it, and does the host's
+/// part that the example and the tests share: the start, frames, and the spike's trigger contacts.
 /// </summary>
 public static class GamePlayerScene
 {
@@ -46,4 +48,21 @@ public static class GamePlayerScene
         Engine.Serialize(Continue, "GameOverSCreen", GameOverCanvas);
         Add<ShowBannerAds>("Banner");
     }
+
+    /// <summary>Registers the scene, loads it and runs its first frame.</summary>
+    public static void Play()
+    {
+        SceneManager.Register("GamePlayer", Build);
+        SceneManager.LoadScene("GamePlayer");
+        Frames(1);
+    }
+
+    /// <summary>Runs frames of 1/60 s.</summary>
+    public static void Frames(int count)
+    {
+        for (var i = 0; i < count; i++) Engine.Step(1 / 60f);
+    }
+
+    /// <summary>The spike's trigger meets another collider (OnTriggerEnter2D).</summary>
+    public static void Touch(Collider2D other) => SpikeCollider.gameObject.SendMessage("OnTriggerEnter2D", other);
 }

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
-using UnityEngine.SceneManagement;
 using static GamePlayerScene;
 
 const string Usage = "commands: wait S, score N, target N, hit, touch, stop, close, skip, restart, move X Y, camera X Y, clamp X Y PX PY, spawn PX PY, top S, right PX PY";
@@ -21,9 +20,7 @@ void State()
         + $"banner={(Advertisement.Banner.shown ? Advertisement.Banner.position.ToString() : "hidden")} spike={F(spike.x)},{F(spike.y)}");
 }
 
-SceneManager.Register("GamePlayer", Build);
-SceneManager.LoadScene("GamePlayer");
-Engine.Step(1 / 60f);
+Play();
 State();
 for (string line; (line = Console.ReadLine()) != null;)
 {
@@ -34,11 +31,11 @@ for (string line; (line = Console.ReadLine()) != null;)
     bool Points() => words.Length == 2 && int.TryParse(words[1], NumberStyles.Integer, invariant, out points);
     switch (words.FirstOrDefault())
     {
-        case "wait" when Numbers(1): for (var i = MathF.Round(n[0] * 60); i > 0; i--) Engine.Step(1 / 60f); break;
+        case "wait" when Numbers(1): Frames((int)MathF.Round(n[0] * 60)); break;
         case "score" when Points(): ScoreManager.Instance.AddScore(points); break;
         case "target" when Points(): ScoreManager.Instance.CurrentSore(points); break;
-        case "hit" when Numbers(0): SpikeCollider.gameObject.SendMessage("OnTriggerEnter2D", PlayerCollider); break;
-        case "touch" when Numbers(0): SpikeCollider.gameObject.SendMessage("OnTriggerEnter2D", SpikeCollider); break;
+        case "hit" when Numbers(0): Touch(PlayerCollider); break;
+        case "touch" when Numbers(0): Touch(SpikeCollider); break;
         case "stop" when Numbers(0): ContinueScreenController.offConruntine(); break;
         case "close" when Numbers(0): Continue.HidenContinueCanvas(); break;
         case "skip" when Numbers(0): Continue.HidenContinueCanvasAndShowGameOVer(); break;

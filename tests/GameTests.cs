@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
-using UnityEngine.SceneManagement;
 using Xunit;
 using static GamePlayerScene;
 
@@ -12,17 +11,8 @@ public class GameTests
     public GameTests()
     {
         Engine.Reset();
-        SceneManager.Register("GamePlayer", Build);
-        SceneManager.LoadScene("GamePlayer");
-        Frames(1);
+        Play();
     }
-
-    static void Frames(int count)
-    {
-        for (var i = 0; i < count; i++) Engine.Step(1 / 60f);
-    }
-
-    static void Touch(Collider2D other) => SpikeCollider.gameObject.SendMessage("OnTriggerEnter2D", other);
 
     static (string, float) Shown() => (Score.text, Score.rectTransform.localScale.x);
 
