@@ -46,15 +46,15 @@ public class ContinueScreenController : MonoBehaviour
     /// </summary>
     IEnumerator CountDownShowGameOverScreen()
     {
-        float unpauseRealTime=timeStart;
+        float timeLeft=timeStart;
         while (true)
         {
             {
-                unpauseRealTime-=Time.unscaledDeltaTime;
-                CountDwonText.text = Mathf.Round(unpauseRealTime).ToString();
+                timeLeft-=Time.unscaledDeltaTime;
+                CountDwonText.text = Mathf.Round(timeLeft).ToString();
                 // Rounding ends the count when the remaining time drops below 0.5, e.g. from 10
                 // this is about 9.5 real seconds.
-                if (Mathf.Round(unpauseRealTime)==0)
+                if (Mathf.Round(timeLeft)==0)
                 {
                     HidenContinueCanvasAndShowGameOVer();
                     yield break;
