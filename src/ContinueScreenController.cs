@@ -16,7 +16,7 @@ public class ContinueScreenController : MonoBehaviour
     /// <summary>
     /// Starts as an empty lambda so invoking it never throws when no screen is subscribed.
     /// </summary>
-    public static UnityEngine.Events.UnityAction offConruntine =()=> { return;};
+    public static UnityEngine.Events.UnityAction offConruntine =()=> { };
     Coroutine CountDownCoroutine;
 
     private void Awake(){
@@ -49,18 +49,16 @@ public class ContinueScreenController : MonoBehaviour
         float timeLeft=timeStart;
         while (true)
         {
+            timeLeft-=Time.unscaledDeltaTime;
+            CountDwonText.text = Mathf.Round(timeLeft).ToString();
+            // Rounding ends the count when the remaining time drops below 0.5, e.g. from 10
+            // this is about 9.5 real seconds.
+            if (Mathf.Round(timeLeft)==0)
             {
-                timeLeft-=Time.unscaledDeltaTime;
-                CountDwonText.text = Mathf.Round(timeLeft).ToString();
-                // Rounding ends the count when the remaining time drops below 0.5, e.g. from 10
-                // this is about 9.5 real seconds.
-                if (Mathf.Round(timeLeft)==0)
-                {
-                    HidenContinueCanvasAndShowGameOVer();
-                    yield break;
-                }
-                yield return null;
+                HidenContinueCanvasAndShowGameOVer();
+                yield break;
             }
+            yield return null;
         }
 
     }
