@@ -22,7 +22,7 @@ public class SpikeControler : MonoBehaviour
     {
         while (true){
              // Clamps only y so the object stays vertically on screen; x is kept.
-             transform.position=new Vector3(transform.position.x,Viewport.Instance.PlayerMoveablePosition(transform.position,0,0).y);
+             transform.position=new Vector3(transform.position.x,Viewport.Instance.PlayerMoveablePosition(transform.position,paddingX,paddingY).y);
             yield return null;
         }
     }
